@@ -29,6 +29,29 @@ namespace HogeHogeCube
 		}
 
 		/// <summary>
+		/// Face i is filled with colour i; its neighbour in direction r is face i + IncFace[r, i % 2]
+		/// seen with direction IncDirection[r, i % 2], both wrapped round.
+		/// </summary>
+		private void init(int size)
+		{
+			m_size = size;
+			m_faces = new FaceData[Faces];
+			for (int i = 0; i < Faces; i++) {
+				m_faces[i] = new FaceData(size, i);
+			}
+			for (int i = 0; i < Faces; i++) {
+				Face[] next = new Face[(int)Direction.Number];
+				for (int r = 0; r < next.Length; r++) {
+					CyclicInt face = new CyclicInt(Faces, i) + IncFace[r, i % 2];
+					CyclicInt dir = new CyclicInt(next.Length, IncDirection[r, i % 2]);
+					next[r] = new Face(m_faces[face], (Direction)dir.Value);
+				}
+				m_faces[i].setNext(next);
+			}
+			m_face = new Face(m_faces[0], Direction.Up);
+		}
+
+		/// <summary>
 		/// Picks a random face, a random viewing direction and a random line, then always turns it
 		/// Right; the random view alone covers all four turn directions.
 		/// </summary>
