@@ -66,6 +66,21 @@ namespace HogeHogeCube
 		}
 
 		/// <summary>
+		/// The corners are Void faces carrying the direction their arrow turns the view; the two at
+		/// the far right carry Up, which rotate(Direction) refuses.
+		/// </summary>
+		private void initFaceMap()
+		{
+			m_faceMap[0, 0] = new Face(null, Direction.Left);
+			m_faceMap[0, 2] = new Face(null, Direction.Left);
+			m_faceMap[2, 0] = new Face(null, Direction.Right);
+			m_faceMap[2, 2] = new Face(null, Direction.Right);
+			m_faceMap[3, 0] = new Face(null, Direction.Up);
+			m_faceMap[3, 2] = new Face(null, Direction.Up);
+			updateFaceMap();
+		}
+
+		/// <summary>
 		/// Lays out the unfolded cube as a cross: current face at (1,1) with its four neighbours
 		/// around it and the back face at (3,1); the four corners stay unset and count as Void.
 		/// </summary>
@@ -203,6 +218,11 @@ namespace HogeHogeCube
 					}
 				}
 			}
+		}
+
+		public void onMouseDown(int x, int y)
+		{
+			m_anchor = new Point(x, y);
 		}
 
 		public bool onMouseUp(int x, int y)
