@@ -37,9 +37,9 @@ namespace Draw
 			Offscreen offsNew = new Offscreen(widthNew, heightNew, m_brushBack);
 			int wCopy = Math.Min(Width, widthNew);
 			int hCopy = Math.Min(Height, heightNew);	//新バッファとdrawImage()すると、新バッファのサイズに伸縮してしまう
-			// The copy size is given explicitly; without it the image would be scaled to the new
-			// buffer size.
-			offsNew.Graphics.DrawImage(m_buffer, 0, 0, wCopy, hCopy);
+			// Only the top-left wCopy x hCopy area of the old picture is copied, pixel for pixel;
+			// a destination size alone would scale the whole old picture into it.
+			offsNew.Graphics.DrawImage(m_buffer, 0, 0, new Rectangle(0, 0, wCopy, hCopy), GraphicsUnit.Pixel);
 			m_buffer		= offsNew.m_buffer;
 			m_gBuffer		= offsNew.m_gBuffer;
 		}
