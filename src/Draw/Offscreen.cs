@@ -40,6 +40,8 @@ namespace Draw
 			// Only the top-left wCopy x hCopy area of the old picture is copied, pixel for pixel;
 			// a destination size alone would scale the whole old picture into it.
 			offsNew.Graphics.DrawImage(m_buffer, 0, 0, new Rectangle(0, 0, wCopy, hCopy), GraphicsUnit.Pixel);
+			m_gBuffer.Dispose();
+			m_buffer.Dispose();
 			m_buffer		= offsNew.m_buffer;
 			m_gBuffer		= offsNew.m_gBuffer;
 		}
