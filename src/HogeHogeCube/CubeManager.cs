@@ -186,6 +186,7 @@ namespace HogeHogeCube
 			drawRotate(bmpRotateL, 0, 2, Direction.Left);
 			drawRotate(bmpRotateL, 2, 0, Direction.Right);
 			drawRotate(bmpRotateL, 2, 2, Direction.Right);
+			bmpRotateL.Dispose();
 		}
 
 		private void drawRotate(Bitmap bmpRotateL, int x, int y, Direction dir)
