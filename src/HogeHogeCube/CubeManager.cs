@@ -278,8 +278,8 @@ namespace HogeHogeCube
 			int y = pt.Y - FaceInterval;
 			int xFaceMap = x / wFace;
 			int yFaceMap = y / hFace;
-			if (xFaceMap < 0 || MapWidth <= xFaceMap
-				|| yFaceMap < 0 || MapHeight <= yFaceMap) {
+			if (x < 0 || MapWidth <= xFaceMap
+				|| y < 0 || MapHeight <= yFaceMap) {
 				return null;
 			}
 			// The remainder can land in the gap between faces or, for small cubes, beyond the last
