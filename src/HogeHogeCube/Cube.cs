@@ -5,7 +5,7 @@ namespace HogeHogeCube
 	/// <summary>
 	/// Cube の概要の説明です。
 	/// </summary>
-	public partial class Cube
+	public class Cube
 	{
 		private static System.Random random = new Random();
 

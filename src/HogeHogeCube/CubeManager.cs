@@ -7,7 +7,7 @@ namespace HogeHogeCube
 	/// <summary>
 	/// CubeManager の概要の説明です。
 	/// </summary>
-	public partial class CubeManager
+	public class CubeManager
 	{
 		private Cube	m_cube;
 		private Offscreen	m_offs;
