@@ -10,7 +10,7 @@ namespace HogeHogeCube
 		private static System.Random random = new Random();
 
 		private static readonly int Faces = 6;
-		private static readonly int Curcuit = 4;
+		private static readonly int Circuit = 4;
 		/// <summary>
 		/// Each row pairs with the move in IncDirection at the same index.
 		/// </summary>
@@ -99,7 +99,7 @@ namespace HogeHogeCube
 				data[i] = face[x, i];
 			}
 
-			for (int i = 0; i < Curcuit - 1; i++) {
+			for (int i = 0; i < Circuit - 1; i++) {
 				Face next = face.getNext(Direction.Down);
 				for (int j = 0; j < m_size; j++) {
 					face[x, j] = next[x, j];
