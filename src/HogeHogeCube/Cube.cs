@@ -58,7 +58,7 @@ namespace HogeHogeCube
 		public void shuffle()
 		{
 			int i = random.Next(Faces);
-			Direction dir = (Direction)random.Next(4);
+			Direction dir = (Direction)random.Next((int)Direction.Number);
 			int x = random.Next(m_size);
 			Face face = new Face(m_faces[i], dir);
 			rotate(face, x, Direction.Right);

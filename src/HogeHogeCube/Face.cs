@@ -16,7 +16,7 @@ namespace HogeHogeCube
 		public Face(FaceData face, Direction dir)
 		{
 			m_face = face;
-			m_dir = new CyclicInt(4, (int)dir);
+			m_dir = new CyclicInt((int)Direction.Number, (int)dir);
 		}
 
 		/// <summary>
